@@ -159,7 +159,7 @@ namespace  SpectrumViewerSpace
 		
 		
 		/// <summary>
-		/// currentNumber is the 1-based position in fileNames. The row panel is added to the form
+		/// currentNumber is the 1-based number of the chart. The row panel is added to the form
 		/// once it holds columnsNumber charts or the last chart (currentNumber equal to
 		/// chartNumber) is placed; a fresh panel then starts the next row.
 		/// </summary>
@@ -197,6 +197,8 @@ namespace  SpectrumViewerSpace
         private void NewLoadedFilesChartForm_Load(object sender, EventArgs e)
 		{
 			int i = 0;
+			// Mono maximizes the window only after Load, so the size is taken from the screen here.
+			Bounds = Screen.FromControl(this).WorkingArea;
 			if (rowsNumber != 0 && columnsNumber != 0)
 			{
 				// Example: a 1050-pixel-high form with 2 rows gives 500-pixel charts after 50
@@ -209,13 +211,12 @@ namespace  SpectrumViewerSpace
                 chPanel.Dock = DockStyle.Top;
 				foreach (String fn in fileNames)
 				{
-					// Null entries are skipped but still advance i, so currentNumber keeps
-					// matching positions in fileNames.
-					if (fileNames[i]!=null)
+					// Null entries are skipped and do not advance i, so currentNumber counts the
+					// charts placed and the last one closes its row.
+					if (fn!=null)
                     {
-						addChartForm(fileNames[i], i + 1);
+						addChartForm(fn, ++i);
 					}
-					i++;
 				}
 			}
 		}
