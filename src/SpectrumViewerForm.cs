@@ -299,6 +299,7 @@ namespace SpectrumViewerSpace
             else
             {
                 flagAutoSelected = false;
+                treeViewSpectrum.SelectedNode = e.Node;
             }
         }
 
@@ -395,6 +396,10 @@ namespace SpectrumViewerSpace
                 chForm.SpectrumData = spectrumData;
                 chForm.DrawChart();
 
+                // Selecting the neighbour gives the report its name and captions too, and gives
+                // the next unload a node.
+                flagAutoSelected = true;
+                treeViewSpectrum.SelectedNode = nextNode;
             }
 
 
