@@ -116,7 +116,8 @@ namespace SpectrumViewerSpace
 
         private void ChartViewerForm_Load(object sender, EventArgs e)
         {
-         
+            // Under Mono the chart control raises no Load event of its own.
+            zedGraphControl_Load(sender, e);
         }
 
     }

@@ -16,6 +16,7 @@ namespace SpectrumViewerSpace
                 Assert.AreEqual("Galactic Viewer", form.Text);
                 Assert.IsInstanceOfType(tabs.TabPages["Report"].Controls[0], typeof(ReportForm));
                 Assert.IsInstanceOfType(tabs.TabPages["Chart"].Controls[0], typeof(ChartViewerForm));
+                Assert.AreEqual("", Ui.Field<ZedGraph.ZedGraphControl>(tabs.TabPages["Chart"].Controls[0], "zedGraphControl").GraphPane.Title.Text);
                 Assert.AreEqual("Display", Ui.Field<TreeView>(form, "treeViewSpectrum").Nodes["Root"].Text);
             }
         }
