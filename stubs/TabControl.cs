@@ -80,7 +80,6 @@ namespace Crownwood.Magic.Controls
         public string Title
         {
             get { return Text; }
-            set { Text = value; }
         }
 
         /// <summary>Setting it brings the page forward; before the page is added, it is kept until Add.</summary>
