@@ -337,6 +337,7 @@ namespace SpectrumViewerSpace
 		{
 			// Keeps child n in step with description key n: it drops children whose name differs
 			// or that have no key, then appends missing names in key order.
+			// A drop moves the next child into place n, so place n is checked again.
 			int treeCount = reportTreeView.Nodes["Root"].Nodes.Count;
 			for (int tCount = 1; tCount < treeCount; tCount++)
 			{
@@ -354,12 +355,16 @@ namespace SpectrumViewerSpace
 						if (DataDescription[tCount].Name != tn.Name)
 						{
 							reportTreeView.Nodes["Root"].Nodes.Remove(tn);
+							tCount--;
+							treeCount--;
 						}
 					}
 				}
 				else
 				{
 					reportTreeView.Nodes["Root"].Nodes.Remove(tn);
+					tCount--;
+					treeCount--;
 				}
 			}
 

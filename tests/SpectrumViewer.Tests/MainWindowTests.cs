@@ -105,6 +105,13 @@ namespace SpectrumViewerSpace
             report.reportTreeView.SelectedNode = root;
             Assert.AreEqual(0, Grid().Length);
             Assert.AreEqual("", report.reportDataGrid.Columns[0].HeaderText);
+
+            // Fewer sections than nodes drops every extra node, however many there are.
+            report.DataDescription = new Dictionary<int, Description> { { 0, new Description("AB", "X", "Y") }, { 1, new Description("One", "", "") }, { 2, new Description("Two", "", "") } };
+            report.RefreshTree();
+            report.DataDescription = new Dictionary<int, Description> { { 0, new Description("AB", "X", "Y") } };
+            report.RefreshTree();
+            CollectionAssert.AreEqual(new[] { "XY" }, root.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray());
         }
 
         [TestMethod]
