@@ -387,6 +387,8 @@ namespace SpectrumViewerSpace
 
                 rpForm.ReportXY = spectrumData.SpectrumXY;
                 rpForm.ReportParams = spectrumData.SpectrumParams;
+                rpForm.DataDescription = spectrumData.DescriptionDictionary;
+                rpForm.reportTreeView.Nodes["Root"].Text = spectrumData.SpectrumFileName;
 
                 rpForm.RefreshNode(currentNodeName);
 
@@ -396,8 +398,8 @@ namespace SpectrumViewerSpace
                 chForm.SpectrumData = spectrumData;
                 chForm.DrawChart();
 
-                // Selecting the neighbour gives the report its name and captions too, and gives
-                // the next unload a node.
+                // Selecting the neighbour refreshes the report's captions and gives the next
+                // unload a node. Where the tree has already moved there, no AfterSelect follows.
                 flagAutoSelected = true;
                 treeViewSpectrum.SelectedNode = nextNode;
             }

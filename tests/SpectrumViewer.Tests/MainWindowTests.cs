@@ -174,6 +174,17 @@ namespace SpectrumViewerSpace
         }
 
         [TestMethod]
+        public void UnloadingTheShownFileAfterARightClickOnItShowsTheNeighbourInTheReport()
+        {
+            ContextMenuStrip menu = Ui.Field<ContextMenuStrip>(form, "contextMenuStrip");
+            Click(Node("a.spc"), MouseButtons.Left);
+            Click(Node("a.spc"), MouseButtons.Right);
+            Ui.Call(form, "contextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items["UnloadToolStripMenuItem"]));
+            Assert.AreEqual("b.spc", ShownFile());
+            Assert.AreSame(Ui.Field<Dictionary<string, SpectrumData>>(form, "dataDictionary")["b.spc"].DescriptionDictionary, report.DataDescription);
+        }
+
+        [TestMethod]
         public void UnloadAllLeavesDisplayAndEmptyViews()
         {
             ContextMenuStrip menu = Ui.Field<ContextMenuStrip>(form, "contextMenuStrip");
