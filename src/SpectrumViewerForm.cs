@@ -276,6 +276,7 @@ namespace SpectrumViewerSpace
 
                 NewLoadedFilesChartForm nlfForm = new NewLoadedFilesChartForm(count, fileNames, dataDictionary);
                 nlfForm.ShowDialog();
+                nlfForm.Dispose();
             }
         }
 
