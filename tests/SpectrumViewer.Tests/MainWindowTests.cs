@@ -52,6 +52,14 @@ namespace SpectrumViewerSpace
             if (button == MouseButtons.Left) tree.SelectedNode = node;
         }
 
+        /// <summary>Clicks the tree's context menu item of this name, and returns the menu.</summary>
+        private ContextMenuStrip ContextMenuClick(string item)
+        {
+            ContextMenuStrip menu = Ui.Field<ContextMenuStrip>(form, "contextMenuStrip");
+            Ui.Call(form, "contextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items[item]));
+            return menu;
+        }
+
         private string ShownFile()
         {
             Assert.AreEqual(report.reportTreeView.Nodes["Root"].Text, chart.SpectrumData.SpectrumFileName);
@@ -163,10 +171,9 @@ namespace SpectrumViewerSpace
         [TestMethod]
         public void ContextMenuUnloadsTheRightClickedFile_AndIsOffOnDisplay()
         {
-            ContextMenuStrip menu = Ui.Field<ContextMenuStrip>(form, "contextMenuStrip");
             Click(Node("a.spc"), MouseButtons.Left);
             Click(Node("b.spc"), MouseButtons.Right);
-            Ui.Call(form, "contextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items["UnloadToolStripMenuItem"]));
+            ContextMenuStrip menu = ContextMenuClick("UnloadToolStripMenuItem");
             CollectionAssert.AreEqual(new[] { "a.spc" }, tree.Nodes["Root"].Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray());
             Assert.IsTrue(menu.Enabled);
             Click(tree.Nodes["Root"], MouseButtons.Right);
@@ -176,10 +183,9 @@ namespace SpectrumViewerSpace
         [TestMethod]
         public void UnloadingTheShownFileAfterARightClickOnItShowsTheNeighbourInTheReport()
         {
-            ContextMenuStrip menu = Ui.Field<ContextMenuStrip>(form, "contextMenuStrip");
             Click(Node("a.spc"), MouseButtons.Left);
             Click(Node("a.spc"), MouseButtons.Right);
-            Ui.Call(form, "contextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items["UnloadToolStripMenuItem"]));
+            ContextMenuClick("UnloadToolStripMenuItem");
             Assert.AreEqual("b.spc", ShownFile());
             Assert.AreSame(Ui.Field<Dictionary<string, SpectrumData>>(form, "dataDictionary")["b.spc"].DescriptionDictionary, report.DataDescription);
         }
@@ -187,9 +193,8 @@ namespace SpectrumViewerSpace
         [TestMethod]
         public void UnloadAllLeavesDisplayAndEmptyViews()
         {
-            ContextMenuStrip menu = Ui.Field<ContextMenuStrip>(form, "contextMenuStrip");
             Click(Node("a.spc"), MouseButtons.Left);
-            Ui.Call(form, "contextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items["unloadAllToolStripMenuItem"]));
+            ContextMenuClick("unloadAllToolStripMenuItem");
             Assert.AreEqual(1, tree.Nodes.Count);
             Assert.AreEqual("Display", tree.Nodes["Root"].Text);
             Assert.AreEqual(0, tree.Nodes["Root"].Nodes.Count);
