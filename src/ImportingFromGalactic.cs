@@ -148,8 +148,8 @@ namespace SpectrumViewerSpace
 
 				// A code missing from the table throws here, and the import ends in the catch
 				// below.
-				string inscrutableString1 = fxtypeDictionary[reader.ReadByte()];// file Xaxis conversion from Fxtype table
-				string inscrutableString2 = fytypeDictionary[reader.ReadByte()];
+				string xAxisLabel = fxtypeDictionary[reader.ReadByte()];// file Xaxis conversion from Fxtype table
+				string yAxisLabel = fytypeDictionary[reader.ReadByte()];
 
 				reader.ReadByte();// reserved byte
 				reader.ReadByte();// reserved byte
@@ -273,7 +273,7 @@ namespace SpectrumViewerSpace
 
 				// Key 0 supplies the XY grid captions in ReportForm; key 1 names the Parameters
 				// node.
-				description.Add(0, new Description("AB", inscrutableString1, inscrutableString2));
+				description.Add(0, new Description("AB", xAxisLabel, yAxisLabel));
 				description.Add(1, new Description("Parameters", "Data Parameters", "Values"));
 
 				DataRow newParRow1 = dataParams.NewRow();
@@ -311,13 +311,13 @@ namespace SpectrumViewerSpace
 				DataRow newParRow4 = dataParams.NewRow();
 				newParRow4["flag"] = 1;
 				newParRow4["first"] = "X-Axis Label";
-				newParRow4["second"] = inscrutableString1;
+				newParRow4["second"] = xAxisLabel;
 				dataParams.Rows.Add(newParRow4);
 
 				DataRow newParRow5 = dataParams.NewRow();
 				newParRow5["flag"] = 1;
 				newParRow5["first"] = "Y-Axis Label";
-				newParRow5["second"] = inscrutableString2;
+				newParRow5["second"] = yAxisLabel;
 				dataParams.Rows.Add(newParRow5);
 			}
 			catch (Exception exc)
