@@ -384,7 +384,7 @@ namespace SpectrumViewerSpace
             {
                 currentNodeName = nextNode.Name;
 
-                SpectrumData spectrumData = (SpectrumData)dataDictionary[currentNodeName];
+                SpectrumData spectrumData = dataDictionary[currentNodeName];
 
                 rpForm.ReportXY = spectrumData.SpectrumXY;
                 rpForm.ReportParams = spectrumData.SpectrumParams;
@@ -539,7 +539,7 @@ namespace SpectrumViewerSpace
                 {
                     // The report tree's own selection is read before RefreshTree so the same entry
                     // can be reselected afterwards.
-                    TreeNode reportNode = (TreeNode)rpForm.reportTreeView.SelectedNode;
+                    TreeNode reportNode = rpForm.reportTreeView.SelectedNode;
                     TreeNode reportRoot = rpForm.reportTreeView.Nodes["Root"];
 
                     SpectrumData spectrumData = dataDictionary[currentNodeName];
@@ -568,7 +568,7 @@ namespace SpectrumViewerSpace
                     {
 
                         TreeNode reportRoot = rpForm.reportTreeView.Nodes["Root"];
-                        TreeNode reportNode = (TreeNode)rpForm.reportTreeView.SelectedNode;
+                        TreeNode reportNode = rpForm.reportTreeView.SelectedNode;
 
                         SpectrumData spectrumData = dataDictionary[currentNodeName];
 
